@@ -9,8 +9,8 @@ const string letters = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123
 
 // Read the form's "length": null where it is missing, not a number or below 1
 static int? Length(HttpRequest request) {
-  var form = request.HasFormContentType ? request.Form : null;
-  return form != null && int.TryParse(form["length"], out var length) && length > 0 ? length : null;
+  return request.HasFormContentType && int.TryParse(request.Form["length"], out var length) && length > 0
+    ? length : null;
 }
 
 // A key of random letters and digits
